@@ -919,7 +919,7 @@ namespace MyClipBoard
 
                         if(selIndex < 0) return;
 
-                        grd[Common._cKey, selIndex].Selected = true;
+                        grd.CurrentCell = grd[Common._cKey, selIndex];
 
                         if(Keys.Control == e.Modifiers)
                         { ctrlFlg = true; }

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MyClipBoard;
+using Xunit;
+
+/// <summary>
+/// Drives the program inside a scenario's process: starts MainForm as Program.Main does, pumps
+/// its messages, answers its modal dialogs and reaches its controls by their designer names.
+/// </summary>
+public static class Ui
+{
+    static readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> Dialogs = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+    static Timer _timer;
+
+    /// <summary>The program's form, disposed when the scenario ends.</summary>
+    public static MainForm Main;
+
+    /// <summary>The caption of the message box that the start showed, if any.</summary>
+    public static string StartBox;
+
+    /// <summary>Creates MainForm as Program.Main does; a start's message box is answered OK.</summary>
+    public static MainForm Start()
+    {
+        ExpectMessage("OK", caption => StartBox = caption);
+        var form = new MainForm();
+        Main = form;
+        Pump(300);
+        Dialogs.Clear();
+        return form;
+    }
+
+    /// <summary>Answers the next dialog of type T (any form but MainForm) with the action.</summary>
+    public static void Expect<T>(Action<T> action) where T : Form
+    {
+        Expect(f => f is T, f => action((T)f));
+    }
+
+    /// <summary>Answers the next message box by clicking its button with the given text.</summary>
+    public static void ExpectMessage(string button, Action<string> text = null)
+    {
+        Expect(f => f.GetType().Name == "MessageBoxForm", f =>
+        {
+            text?.Invoke(f.Text);
+            Buttons(f).First(b => b.Text == button).PerformClick();
+        });
+    }
+
+    static void Expect(Func<Form, bool> match, Action<Form> action)
+    {
+        Dialogs.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, action));
+        if (_timer != null) return;
+        _timer = new Timer { Interval = 100 };
+        _timer.Tick += (s, e) =>
+        {
+            if (Dialogs.Count == 0) return;
+            var next = Dialogs.Peek();
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && next.Key(f));
+            if (form == null) return;
+            Dialogs.Dequeue();
+            next.Value(form);
+        };
+        _timer.Start();
+    }
+
+    static IEnumerable<Button> Buttons(Control c)
+    {
+        foreach (Control child in c.Controls)
+        {
+            if (child is Button) yield return (Button)child;
+            foreach (var b in Buttons(child)) yield return b;
+        }
+    }
+
+    /// <summary>Processes messages for the given time, or until the condition holds.</summary>
+    public static bool Pump(int milliseconds, Func<bool> until = null)
+    {
+        var watch = Stopwatch.StartNew();
+        while (watch.ElapsedMilliseconds < milliseconds)
+        {
+            Application.DoEvents();
+            if (until != null && until()) return true;
+            System.Threading.Thread.Sleep(10);
+        }
+        return until == null;
+    }
+
+    /// <summary>Waits until the condition holds, failing with the message after 10 seconds.</summary>
+    public static void WaitFor(Func<bool> until, string what)
+    {
+        Assert.True(Pump(10000, until), "timed out waiting for " + what);
+    }
+
+    /// <summary>A private field of the object, such as a designer control.</summary>
+    public static T Get<T>(object owner, string name)
+    {
+        var field = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        return (T)field.GetValue(owner);
+    }
+
+    /// <summary>Calls a private method of the object, such as an event handler.</summary>
+    public static object Call(object owner, string name, params object[] args)
+    {
+        return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+    }
+
+    /// <summary>A table of the program's DataSet.</summary>
+    public static DataTable Table(string name)
+    {
+        return Get<DataSet>(Main, "MainDataSet").Tables[name];
+    }
+
+    /// <summary>The Value column of a table in the order its list shows.</summary>
+    public static List<string> Values(string table)
+    {
+        return Table(table).DefaultView.Cast<DataRowView>().Select(r => r[Common._cValue].ToString()).ToList();
+    }
+
+    /// <summary>Sets one value of the 設定 row.</summary>
+    public static void Setting(string key, string value)
+    {
+        Table(Common._c設定).Rows[0][key] = value;
+    }
+
+    /// <summary>Clicks a menu item of MainForm by its designer name.</summary>
+    public static void Click(string item)
+    {
+        Get<ToolStripItem>(Main, item).PerformClick();
+    }
+
+    /// <summary>Presses keys on the X display (xdotool key syntax).</summary>
+    public static void Key(string keys)
+    {
+        Shell("xdotool", "key " + keys);
+        Pump(300);
+    }
+
+    /// <summary>Presses the program's default hotkey and waits for the list.</summary>
+    public static void Hotkey()
+    {
+        Key("ctrl+alt+z");
+        WaitFor(() => Main.Visible, "the list after the hotkey");
+    }
+
+    /// <summary>The text on the X clipboard.</summary>
+    public static string Clipboard()
+    {
+        return Shell("xclip", "-o -selection clipboard");
+    }
+
+    /// <summary>Makes the row with this value current in the grid.</summary>
+    public static void Select(string grid, string value)
+    {
+        var grd = Get<DataGridView>(Main, grid);
+        var row = grd.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem)[Common._cValue].ToString() == value);
+        grd.CurrentCell = row.Cells[1];
+    }
+
+    /// <summary>The titles of all windows on the X display.</summary>
+    public static string Windows()
+    {
+        return Shell("xwininfo", "-root -tree");
+    }
+
+    /// <summary>Waits for a window (a balloon, a dialog) whose title holds the text.</summary>
+    public static void WaitWindow(string text)
+    {
+        var watch = Stopwatch.StartNew();
+        while (!Windows().Contains(text))
+        {
+            Assert.True(watch.ElapsedMilliseconds < 20000, "no window " + text);
+            if (Main == null) System.Threading.Thread.Sleep(200); else Pump(200);
+        }
+    }
+
+    /// <summary>Runs a command (xclip -o, xdotool) and returns its output.</summary>
+    public static string Shell(string file, string arguments)
+    {
+        var info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+        using (var process = Process.Start(info))
+        {
+            // Messages are pumped meanwhile: xclip -o asks this process, the owner, for the text.
+            var output = process.StandardOutput.ReadToEndAsync();
+            if (Main == null) process.WaitForExit();
+            else WaitFor(() => process.HasExited, file + " " + arguments);
+            return output.Result;
+        }
+    }
+
+    /// <summary>Copies the text to the X clipboard as another program does (xclip stays as its owner).</summary>
+    public static void Copy(string text)
+    {
+        var info = new ProcessStartInfo("xclip", "-selection clipboard")
+        { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+        using (var process = Process.Start(info))
+        {
+            process.StandardInput.Write(text);
+            process.StandardInput.Close();
+            process.WaitForExit();
+        }
+    }
+}
