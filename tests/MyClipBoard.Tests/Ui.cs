@@ -146,6 +146,14 @@ public static class Ui
         WaitFor(() => Main.Visible, "the list after the hotkey");
     }
 
+    /// <summary>Shows the list with the hotkey and goes to the phrases tab with Tab.</summary>
+    public static void ShowPhrases()
+    {
+        Hotkey();
+        // The hotkey selects the history tab only when the history has rows.
+        if (Get<TabControl>(Main, "tabCtr").SelectedIndex == 0) Key("Tab");
+    }
+
     /// <summary>The text on the X clipboard.</summary>
     public static string Clipboard()
     {

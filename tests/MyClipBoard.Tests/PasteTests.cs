@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using MyClipBoard;
+using Xunit;
+
+/// <summary>Jobs 4 and 7: putting an entry on the clipboard, and the file-linked phrases.</summary>
+public class PasteTests
+{
+    [Fact]
+    public void LetterClickAndEnterPasteTheRowAndLifoMovesItOnTop() { Child.Run<PasteTests>(nameof(Paste)); }
+
+    [Fact]
+    public void FileLinkedPhrasePastesTheFileTextOrShowsTheErrorBalloon() { Child.Run<PasteTests>(nameof(FilePhrase)); }
+
+    [Fact]
+    public void OpenFolderRunsExplorerOnTheFile() { Child.Run<PasteTests>(nameof(OpenFolder)); }
+
+    static void Copy(params string[] texts)
+    {
+        foreach (string text in texts)
+        {
+            Ui.Copy(text);
+            Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
+        }
+    }
+
+    public static void Paste()
+    {
+        var form = Ui.Start();
+        Copy("alpha", "beta", "gamma");
+
+        // Letter c is the third row; LIFO takes it out and the clipboard brings it back on top.
+        Ui.Hotkey();
+        Ui.Key("c");
+        Assert.False(form.Visible);
+        Assert.Equal("alpha", Ui.Clipboard());
+        Ui.WaitFor(() => Ui.Values(Common._cテキスト)[0] == "alpha", "alpha on top");
+        Assert.Equal(new[] { "alpha", "gamma", "beta" }, Ui.Values(Common._cテキスト));
+
+        Ui.Hotkey();
+        var grid = Ui.Get<DataGridView>(form, "grdText");
+        var cell = grid.GetCellDisplayRectangle(1, 2, false);
+        var point = grid.PointToScreen(new System.Drawing.Point(cell.X + 5, cell.Y + 5));
+        Ui.Shell("xdotool", "mousemove " + point.X + " " + point.Y + " click 1");
+        Ui.WaitFor(() => !form.Visible, "the list to hide");
+        Assert.Equal("beta", Ui.Clipboard());
+
+        // Without LIFO the entry stays where it is.
+        Ui.WaitFor(() => Ui.Values(Common._cテキスト)[0] == "beta", "beta on top");
+        Ui.Setting(Setting._cLIFO, "False");
+        Ui.Hotkey();
+        string current = grid.CurrentRow.Cells[1].Value.ToString();
+        Ui.Key("Return");
+        Assert.Equal(current, Ui.Clipboard());
+        Ui.Pump(1000);
+        Assert.Equal(new[] { "beta", "alpha", "gamma" }, Ui.Values(Common._cテキスト));
+    }
+
+    public static void FilePhrase()
+    {
+        var form = Ui.Start();
+        string path = Path.Combine(Directory.GetCurrentDirectory(), "phrase.txt");
+        File.WriteAllText(path, "日本語の定型文", Encoding.GetEncoding("euc-jp"));
+        Ui.Call(form, "MainAddNew", Ui.Table(Common._c定型文), path, "0", true, "euc-jp");
+        Ui.Call(form, "MainAddNew", Ui.Table(Common._c定型文), path + ".missing", "0", true, "utf-8");
+
+        Ui.ShowPhrases();
+        Ui.Select("grdFixed", path);
+        Ui.Key("Return");
+        Assert.Equal("日本語の定型文", Ui.Clipboard());
+
+        Ui.ShowPhrases();
+        Ui.Select("grdFixed", path + ".missing");
+        Ui.Key("Return");
+        Ui.WaitWindow("ファイルが存在しないか認識できないパスです。");
+        Assert.Equal("日本語の定型文", Ui.Clipboard());
+    }
+
+    public static void OpenFolder()
+    {
+        var form = Ui.Start();
+        string path = Path.Combine(Directory.GetCurrentDirectory(), "phrase.txt");
+        string log = Path.Combine(Directory.GetCurrentDirectory(), "explorer.log");
+        File.WriteAllText(path, "text");
+        Environment.SetEnvironmentVariable("EXPLORER_LOG", log);
+        Ui.Call(form, "MainAddNew", Ui.Table(Common._c定型文), path, "0", true, "utf-8");
+        Ui.Call(form, "MainAddNew", Ui.Table(Common._c定型文), path + ".missing", "0", true, "utf-8");
+
+        Ui.ShowPhrases();
+        Ui.Select("grdFixed", path);
+        Ui.Click("mnuOpenFolder");
+        Ui.WaitFor(() => File.Exists(log) && File.ReadAllText(log) == "select: " + path + "\n", "EXPLORER.EXE");
+
+        Ui.Select("grdFixed", path + ".missing");
+        Ui.Click("mnuOpenFolder");
+        Ui.WaitWindow("ファイルが存在しないか認識できないパスです。");
+    }
+}
