@@ -45,11 +45,17 @@ public static class Child
         }
         catch (TargetInvocationException e)
         {
-            Console.WriteLine(e.InnerException);
-            Console.Out.Flush();
-            _exit(1);
+            Fail(e.InnerException);
             return 1;
         }
+    }
+
+    /// <summary>Ends the scenario's process as failed, also from inside a modal dialog.</summary>
+    public static void Fail(Exception e)
+    {
+        Console.WriteLine(e);
+        Console.Out.Flush();
+        _exit(1);
     }
 
     /// <summary>A new folder holding the program and the tests, with no data file.</summary>

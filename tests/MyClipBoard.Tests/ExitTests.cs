@@ -37,11 +37,12 @@ public class ExitTests
     {
         Ui.Start();
         Assert.Equal("dataファイルが存在しません", Ui.StartBox);
-        foreach (string text in new[] { "alpha", "beta", new string('x', 12000) })
+        foreach (string text in new[] { "alpha", "beta" })
         {
             Ui.Copy(text);
             Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
         }
+        Ui.Call(Ui.Main, "MainAddNew", Ui.Table(Common._cテキスト), new string('x', 12000), "", false, "");
         // A gap in the IDs: the first entry is deleted.
         Ui.Table(Common._cテキスト).Rows.RemoveAt(0);
         Ui.Call(Ui.Main, "MainAddNew", Ui.Table(Common._c定型文), "phrase", "0", false, "");

@@ -47,8 +47,7 @@ public class StartTests : IDisposable
     {
         string folder = Child.NewFolder();
         var run = Child.Start(folder, "MyClipBoard.exe");
-        Ui.WaitWindow("dataファイルが存在しません");
-        Ui.Shell("xdotool", "key Return");
+        Ui.Dismiss("dataファイルが存在しません", "Return");
         Ui.WaitWindow("[Zキー]で行えます。");
 
         Assert.True(File.Exists(Path.Combine(folder, "bak", "data")));
@@ -75,12 +74,9 @@ public class StartTests : IDisposable
         try
         {
             var run = Child.Start(folder, "MyClipBoard.exe");
-            Ui.WaitWindow("dataファイルが存在しません");
-            Ui.Shell("xdotool", "key Return");
-            Ui.WaitWindow("既に登録されているキーです。");
-            Ui.Shell("xdotool", "key Return");
-            Ui.WaitWindow("オプション");
-            Ui.Shell("xdotool", "key Escape");
+            Ui.Dismiss("dataファイルが存在しません", "Return");
+            Ui.Dismiss("既に登録されているキーです。", "Return");
+            Ui.Dismiss("オプション", "Escape");
             string output = run.Item2();
             Assert.True(run.Item1.HasExited && run.Item1.ExitCode == 0, output);
         }

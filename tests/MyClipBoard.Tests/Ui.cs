@@ -46,7 +46,7 @@ public static class Ui
         Expect(f => f.GetType().Name == "MessageBoxForm", f =>
         {
             text?.Invoke(f.Text);
-            Buttons(f).First(b => b.Text == button).PerformClick();
+            Buttons(f).First(b => b.Text.Replace("&", "") == button).PerformClick();
         });
     }
 
@@ -62,7 +62,19 @@ public static class Ui
             Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && next.Key(f));
             if (form == null) return;
             Dialogs.Dequeue();
-            next.Value(form);
+            // Run outside the tick: a timer does not tick again while its handler runs, and the
+            // action may open a dialog that the next tick answers.
+            form.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    next.Value(form);
+                }
+                catch (Exception ex)
+                {
+                    Child.Fail(ex);
+                }
+            }));
         };
         _timer.Start();
     }
@@ -185,6 +197,17 @@ public static class Ui
         }
     }
 
+    /// <summary>Waits for a window of another process and presses the key until it goes.</summary>
+    public static void Dismiss(string title, string key)
+    {
+        WaitWindow(title);
+        for (int i = 0; i < 10 && Windows().Contains(title); i++)
+        {
+            Shell("xdotool", "key " + key);
+            for (int j = 0; j < 10 && Windows().Contains(title); j++) System.Threading.Thread.Sleep(200);
+        }
+    }
+
     /// <summary>Runs a command (xclip -o, xdotool) and returns its output.</summary>
     public static string Shell(string file, string arguments)
     {
@@ -199,10 +222,11 @@ public static class Ui
         }
     }
 
-    /// <summary>Copies the text to the X clipboard as another program does (xclip stays as its owner).</summary>
+    /// <summary>Copies the text to the X clipboard as another program does (xsel stays as its
+    /// owner; unlike xclip it refuses the formats it does not hold, as desktop programs do).</summary>
     public static void Copy(string text)
     {
-        var info = new ProcessStartInfo("xclip", "-selection clipboard")
+        var info = new ProcessStartInfo("xsel", "--clipboard --input")
         { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
         using (var process = Process.Start(info))
         {
