@@ -2021,6 +2021,7 @@ namespace MyClipBoard
             this.mnuGetFullPath.Checked = bool.Parse(this.CurrentSettingDataRow[Setting._cGetFullPath].ToString());
             this._shortCut  = this.CurrentSettingDataRow[Setting._cShortCut].ToString().Split(',');
             this._sortMode  = this.GetSortMode();
+            this.SetSortData(this.MainDataSet);
 
             this.CreateReplaceMenu();
 
