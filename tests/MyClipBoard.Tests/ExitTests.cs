@@ -37,11 +37,7 @@ public class ExitTests
     {
         Ui.Start();
         Assert.Equal("dataファイルが存在しません", Ui.StartBox);
-        foreach (string text in new[] { "alpha", "beta" })
-        {
-            Ui.Copy(text);
-            Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
-        }
+        Ui.CopyToHistory("alpha", "beta");
         Ui.Call(Ui.Main, "MainAddNew", Ui.Table(Common._cテキスト), new string('x', 12000), "", false, "");
         // A gap in the IDs: the first entry is deleted.
         Ui.Table(Common._cテキスト).Rows.RemoveAt(0);
@@ -65,8 +61,7 @@ public class ExitTests
     public static void SaveAndExitDeletingHistory()
     {
         Ui.Start();
-        Ui.Copy("alpha");
-        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 1, "alpha");
+        Ui.CopyToHistory("alpha");
         Ui.Call(Ui.Main, "MainAddNew", Ui.Table(Common._c定型文), "phrase", "0", false, "");
         Ui.Table(Common._cリプレイス).Rows.Add("1", "foo", "bar", "False", "False");
         Ui.Table(Common._c定型文グループ名).Rows.Add("1", "仕事");

@@ -43,11 +43,7 @@ public class OptionTests
     public static void Settings()
     {
         var form = Ui.Start();
-        foreach (string text in new[] { "one", "two" })
-        {
-            Ui.Copy(text);
-            Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
-        }
+        Ui.CopyToHistory("one", "two");
         Ui.Hotkey();
         bool lifoShown = false;
         Options(f =>

@@ -17,19 +17,10 @@ public class PasteTests
     [Fact]
     public void OpenFolderRunsExplorerOnTheFile() { Child.Run<PasteTests>(nameof(OpenFolder)); }
 
-    static void Copy(params string[] texts)
-    {
-        foreach (string text in texts)
-        {
-            Ui.Copy(text);
-            Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
-        }
-    }
-
     public static void Paste()
     {
         var form = Ui.Start();
-        Copy("alpha", "beta", "gamma");
+        Ui.CopyToHistory("alpha", "beta", "gamma");
 
         // Letter c is the third row; LIFO takes it out and the clipboard brings it back on top.
         Ui.Hotkey();

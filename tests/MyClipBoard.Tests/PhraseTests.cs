@@ -61,11 +61,7 @@ public class PhraseTests
     {
         var form = Ui.Start();
         Ui.Table(Common._c定型文グループ名).Rows.Add("1", "仕事");
-        foreach (string text in new[] { "alpha", "beta" })
-        {
-            Ui.Copy(text);
-            Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
-        }
+        Ui.CopyToHistory("alpha", "beta");
 
         // A history entry is edited, copied to the phrases and deleted.
         Ui.Hotkey();

@@ -19,10 +19,7 @@ public class PopupTests
     public static void Popup()
     {
         var form = Ui.Start();
-        Ui.Copy("alpha");
-        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 1, "alpha");
-        Ui.Copy("beta");
-        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 2, "beta");
+        Ui.CopyToHistory("alpha", "beta");
 
         Ui.Shell("xdotool", "mousemove 500 500");
         Ui.Hotkey();
@@ -55,11 +52,7 @@ public class PopupTests
     public static void Search()
     {
         var form = Ui.Start();
-        foreach (string text in new[] { "50%", "500", "beta" })
-        {
-            Ui.Copy(text);
-            Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
-        }
+        Ui.CopyToHistory("50%", "500", "beta");
         Ui.Hotkey();
         Ui.Get<TextBox>(form, "txtTextSearch").Focus();
         Ui.Shell("xdotool", "type 50");

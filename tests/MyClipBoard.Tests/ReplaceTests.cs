@@ -13,12 +13,6 @@ public class ReplaceTests
     [Fact]
     public void StoredRulesReplaceLiterallyOrByPattern() { Child.Run<ReplaceTests>(nameof(Rules)); }
 
-    static void Copy(string text)
-    {
-        Ui.Copy(text);
-        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Contains(text), text);
-    }
-
     static void AnswerReplace(string before, bool regexBefore, string after, string button)
     {
         Ui.Expect<ReplaceForm>(f =>
@@ -33,7 +27,7 @@ public class ReplaceTests
     public static void Dialog()
     {
         Ui.Start();
-        Copy("2026-12-14 report");
+        Ui.CopyToHistory("2026-12-14 report");
         Ui.Hotkey();
         Ui.Select("grdText", "2026-12-14 report");
         AnswerReplace(@"\d+", true, "#", "btnReplace");
@@ -42,7 +36,7 @@ public class ReplaceTests
         Ui.WaitWindow(@"[\d+]→[#]に置換しました。");
 
         // Without 正規表現 the dot is only a dot; キャンセル leaves the clipboard alone.
-        Copy("a.b c");
+        Ui.CopyToHistory("a.b c");
         Ui.Select("grdText", "a.b c");
         AnswerReplace(".", false, "_", "btnReplace");
         Ui.Click("mnuReplaceOrigin");
@@ -63,7 +57,7 @@ public class ReplaceTests
         var items = Ui.Get<ToolStripMenuItem>(form, "mnuReplace").DropDownItems;
         Assert.Equal(@"[(\w+)@(\w+)]→[$2 at $1]", items[2].Text);
 
-        Copy("user@host.example,next");
+        Ui.CopyToHistory("user@host.example,next");
         Ui.Hotkey();
         Ui.Select("grdText", "user@host.example,next");
         var expected = new[] { "user@host$1example,next", "host at user.example,next", "user@host.example\nnext" };

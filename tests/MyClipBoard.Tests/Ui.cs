@@ -172,6 +172,16 @@ public static class Ui
         return Shell("xclip", "-o -selection clipboard");
     }
 
+    /// <summary>Copies each text and waits until the history holds it.</summary>
+    public static void CopyToHistory(params string[] texts)
+    {
+        foreach (string text in texts)
+        {
+            Copy(text);
+            WaitFor(() => Values(Common._cテキスト).Contains(text), text);
+        }
+    }
+
     /// <summary>Makes the row with this value current in the grid.</summary>
     public static void Select(string grid, string value)
     {
