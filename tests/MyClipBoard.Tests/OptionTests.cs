@@ -24,12 +24,12 @@ public class OptionTests
     [DllImport("user32")]
     static extern int RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
 
-    static void Options(Action<SettingForm> action, string open = "mnuOption")
+    static void Options(Action<SettingForm> action, string open = "mnuOption", string button = "btnOK")
     {
         Ui.Expect<SettingForm>(f =>
         {
             action(f);
-            Ui.Get<Button>(f, "btnOK").PerformClick();
+            Ui.Get<Button>(f, button).PerformClick();
         });
         if (open == null) Ui.Key("alt+o"); else Ui.Click(open);
     }
@@ -161,13 +161,17 @@ public class OptionTests
         Assert.Equal("True", Ui.Table(Common._cリプレイス).Rows[0][Replace._cAfterSeiki]);
         Assert.Equal("仕事2", Ui.Table(Common._c定型文グループ名).Select("ID = '1'").Single()[FixedGroupName._cGroupName]);
 
-        Options(f =>
+        // Cancel keeps the rule that the dialog deleted; OK deletes it.
+        foreach (string button in new[] { "btnCancel", "btnOK" })
         {
-            Page(f, 1);
-            Ui.Get<ListBox>(f, "lstReplace").SelectedIndex = 0;
-            Ui.Get<Button>(f, "btnDeleteReplace").PerformClick();
-        });
-        Assert.Equal(1, menu.Count);
+            Options(f =>
+            {
+                Page(f, 1);
+                Ui.Get<ListBox>(f, "lstReplace").SelectedIndex = 0;
+                Ui.Get<Button>(f, "btnDeleteReplace").PerformClick();
+            }, button: button);
+            Assert.Equal(button == "btnOK" ? 1 : 2, menu.Count);
+        }
     }
 
     public static void FullPath()
