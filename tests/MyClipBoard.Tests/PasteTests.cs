@@ -31,10 +31,7 @@ public class PasteTests
         Assert.Equal(new[] { "alpha", "gamma", "beta" }, Ui.Values(Common._cテキスト));
 
         Ui.Hotkey();
-        var grid = Ui.Get<DataGridView>(form, "grdText");
-        var cell = grid.GetCellDisplayRectangle(1, 2, false);
-        var point = grid.PointToScreen(new System.Drawing.Point(cell.X + 5, cell.Y + 5));
-        Ui.Shell("xdotool", "mousemove " + point.X + " " + point.Y + " click 1");
+        Ui.ClickRow("grdText", "beta", 1);
         Ui.WaitFor(() => !form.Visible, "the list to hide");
         Assert.Equal("beta", Ui.Clipboard());
 
@@ -42,6 +39,7 @@ public class PasteTests
         Ui.WaitFor(() => Ui.Values(Common._cテキスト)[0] == "beta", "beta on top");
         Ui.Setting(Setting._cLIFO, "False");
         Ui.Hotkey();
+        var grid = Ui.Get<DataGridView>(form, "grdText");
         string current = grid.CurrentRow.Cells[1].Value.ToString();
         Ui.Key("Return");
         Assert.Equal(current, Ui.Clipboard());

@@ -28,8 +28,9 @@ public class ReplaceTests
     {
         Ui.Start();
         Ui.CopyToHistory("2026-12-14 report");
+        // The row's context menu, opened with the mouse as its user does.
         Ui.Hotkey();
-        Ui.Select("grdText", "2026-12-14 report");
+        Ui.ClickRow("grdText", "2026-12-14 report", 3);
         AnswerReplace(@"\d+", true, "#", "btnReplace");
         Ui.Click("mnuReplaceOrigin");
         Assert.Equal("#-#-# report", Ui.Clipboard());
@@ -37,7 +38,8 @@ public class ReplaceTests
 
         // Without 正規表現 the dot is only a dot; キャンセル leaves the clipboard alone.
         Ui.CopyToHistory("a.b c");
-        Ui.Select("grdText", "a.b c");
+        Ui.Hotkey();
+        Ui.ClickRow("grdText", "a.b c", 3);
         AnswerReplace(".", false, "_", "btnReplace");
         Ui.Click("mnuReplaceOrigin");
         Assert.Equal("a_b c", Ui.Clipboard());
@@ -59,7 +61,7 @@ public class ReplaceTests
 
         Ui.CopyToHistory("user@host.example,next");
         Ui.Hotkey();
-        Ui.Select("grdText", "user@host.example,next");
+        Ui.ClickRow("grdText", "user@host.example,next", 3);
         var expected = new[] { "user@host$1example,next", "host at user.example,next", "user@host.example\nnext" };
         for (int i = 0; i < 3; i++)
         {

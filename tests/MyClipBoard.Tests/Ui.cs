@@ -16,6 +16,7 @@ public static class Ui
 {
     static readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> Dialogs = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
     static Timer _timer;
+    static Form _seen;
 
     /// <summary>The program's form, disposed when the scenario ends.</summary>
     public static MainForm Main;
@@ -60,7 +61,12 @@ public static class Ui
             if (Dialogs.Count == 0) return;
             var next = Dialogs.Peek();
             Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && next.Key(f));
-            if (form == null) return;
+            // A dialog is answered on the tick after the one that first saw it, once its controls
+            // are shown: Button.PerformClick does nothing on a button that cannot be selected yet.
+            bool seen = form != null && form == _seen;
+            _seen = form;
+            if (!seen) return;
+            _seen = null;
             Dialogs.Dequeue();
             // Run outside the tick: a timer does not tick again while its handler runs, and the
             // action may open a dialog that the next tick answers.
@@ -182,12 +188,26 @@ public static class Ui
         }
     }
 
+    static DataGridViewRow Row(DataGridView grd, string value)
+    {
+        return grd.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem)[Common._cValue].ToString() == value);
+    }
+
     /// <summary>Makes the row with this value current in the grid.</summary>
     public static void Select(string grid, string value)
     {
         var grd = Get<DataGridView>(Main, grid);
-        var row = grd.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem)[Common._cValue].ToString() == value);
-        grd.CurrentCell = row.Cells[1];
+        grd.CurrentCell = Row(grd, value).Cells[1];
+    }
+
+    /// <summary>Clicks the row with this value with the mouse button (1 left, 3 right).</summary>
+    public static void ClickRow(string grid, string value, int button)
+    {
+        var grd = Get<DataGridView>(Main, grid);
+        var cell = grd.GetCellDisplayRectangle(1, Row(grd, value).Index, false);
+        var point = grd.PointToScreen(new System.Drawing.Point(cell.X + 5, cell.Y + 5));
+        Shell("xdotool", "mousemove " + point.X + " " + point.Y + " click " + button);
+        Pump(300);
     }
 
     /// <summary>The titles of all windows on the X display.</summary>
@@ -207,12 +227,16 @@ public static class Ui
         }
     }
 
-    /// <summary>Waits for a window of another process and presses the key until it goes.</summary>
+    /// <summary>Waits for a window of another process and presses the key on it until it goes.</summary>
     public static void Dismiss(string title, string key)
     {
         WaitWindow(title);
         for (int i = 0; i < 10 && Windows().Contains(title); i++)
         {
+            // With no window manager, the keyboard goes to the focused window or the one under
+            // the pointer: the dialog is made both.
+            var id = System.Text.RegularExpressions.Regex.Match(Windows(), "(0x[0-9a-f]+) \"" + title);
+            if (id.Success) Shell("xdotool", "mousemove --window " + id.Groups[1].Value + " 5 5 windowfocus " + id.Groups[1].Value);
             Shell("xdotool", "key " + key);
             for (int j = 0; j < 10 && Windows().Contains(title); j++) System.Threading.Thread.Sleep(200);
         }
