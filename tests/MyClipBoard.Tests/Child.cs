@@ -4,9 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
-using MyClipBoard;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
