@@ -807,6 +807,7 @@ namespace MyClipBoard
                         this.grdText.Focus();
                         this.SelectFirstRowForDisp(this.grdText);
                     }
+                    e.Handled = true;
                     break;
 
                 case Keys.Return:
@@ -861,7 +862,7 @@ namespace MyClipBoard
                         if(!dgr.Visible)
                             continue;
 
-                        dgr.Selected = true;
+                        grd.CurrentCell = grd[1, dgr.Index];
                         break;
                     }
 
@@ -1440,9 +1441,9 @@ namespace MyClipBoard
                 if(!row.Visible)
                     continue;
 
-                // Column 1 is the display column. Selecting a cell in it makes the first visible
+                // Column 1 is the display column. Making a cell in it current makes the first visible
                 // row current under full-row selection.
-                grd[1, row.Index].Selected = true;
+                grd.CurrentCell = grd[1, row.Index];
                 break;
             }
         }

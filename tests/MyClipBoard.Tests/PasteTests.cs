@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
 
@@ -22,12 +21,24 @@ public class PasteTests
         var form = Ui.Start();
         Ui.CopyToHistory("alpha", "beta", "gamma");
 
+        // Enter after the hotkey pastes the top row.
+        Ui.Hotkey();
+        Ui.Key("Return");
+        Assert.Equal("gamma", Ui.Clipboard());
+
         // Letter c is the third row; LIFO takes it out and the clipboard brings it back on top.
         Ui.Hotkey();
         Ui.Key("c");
         Assert.False(form.Visible);
         Assert.Equal("alpha", Ui.Clipboard());
         Ui.WaitFor(() => Ui.Values(Common._cテキスト)[0] == "alpha", "alpha on top");
+        Assert.Equal(new[] { "alpha", "gamma", "beta" }, Ui.Values(Common._cテキスト));
+
+        // The next hotkey starts from the top row again, not from the row that c left current.
+        Ui.Hotkey();
+        Ui.Key("Return");
+        Ui.Pump(1000);
+        Assert.Equal("alpha", Ui.Clipboard());
         Assert.Equal(new[] { "alpha", "gamma", "beta" }, Ui.Values(Common._cテキスト));
 
         Ui.Hotkey();
@@ -38,13 +49,24 @@ public class PasteTests
         // Without LIFO the entry stays where it is.
         Ui.WaitFor(() => Ui.Values(Common._cテキスト)[0] == "beta", "beta on top");
         Ui.Setting(Setting._cLIFO, "False");
+        // Down from the tabs makes the second row current.
         Ui.Hotkey();
-        var grid = Ui.Get<DataGridView>(form, "grdText");
-        string current = grid.CurrentRow.Cells[1].Value.ToString();
+        Ui.Get<System.Windows.Forms.TabControl>(form, "tabCtr").Focus();
+        Ui.Key("Down");
         Ui.Key("Return");
-        Assert.Equal(current, Ui.Clipboard());
+        Assert.Equal("alpha", Ui.Clipboard());
         Ui.Pump(1000);
         Assert.Equal(new[] { "beta", "alpha", "gamma" }, Ui.Values(Common._cテキスト));
+
+        // Tab goes to the phrases with the top one current, also after a phrase was pasted.
+        Ui.Call(form, "MainAddNew", Ui.Table(Common._c定型文), "one", "0", false, "");
+        Ui.Call(form, "MainAddNew", Ui.Table(Common._c定型文), "two", "0", false, "");
+        for (int i = 0; i < 2; i++)
+        {
+            Ui.ShowPhrases();
+            Ui.Key("Return");
+            Assert.Equal(Ui.Values(Common._c定型文)[0], Ui.Clipboard());
+        }
     }
 
     public static void FilePhrase()
