@@ -288,18 +288,42 @@ namespace MyClipBoard
             CopyRows(this._dtReplace, this._dtReplaceOrigin);
             CopyRows(this._dtGroup, this._dtGroupOrigin);
 
+            // Mono の ComboBox は結び付いた一覧に行が足されると、位置はそのままで選択だけを失う.
+            // 位置を動かして戻し、グループのコンボに同じ項目を選び直させる.
+            BindingManagerBase manager = Control.FromHandle(this._handle).BindingContext[this._dtGroupOrigin];
+            int position = manager.Position;
+            manager.Position = position == 0 ? 1 : 0;
+            manager.Position = position;
+
             this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
-        /// 写しの行で元のテーブルを置き換える.
+        /// 写しの行を元のテーブルへ戻す. 元のテーブルには画面のコンボが結び付いているので、
+        /// 空にせず ID ごとに消す・直す・足す.
         /// </summary>
         private static void CopyRows(DataTable source, DataTable target)
         {
-            target.Rows.Clear();
+            foreach (DataRow row in target.Select())
+            {
+                DataRow copy = FindRow(source, row[Common._cID]);
+                if (copy == null) target.Rows.Remove(row);
+                else row.ItemArray = copy.ItemArray;
+            }
             foreach (DataRow row in source.Rows)
-            { target.Rows.Add(row.ItemArray); }
+            {
+                if (FindRow(target, row[Common._cID]) == null) target.Rows.Add(row.ItemArray);
+            }
             target.AcceptChanges();
+        }
+
+        private static DataRow FindRow(DataTable dt, object id)
+        {
+            foreach (DataRow row in dt.Rows)
+            {
+                if (row[Common._cID].ToString() == id.ToString()) return row;
+            }
+            return null;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
