@@ -24,9 +24,6 @@ public class OptionTests
     [DllImport("user32")]
     static extern int RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
 
-    [DllImport("user32")]
-    static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
-
     static void Options(Action<SettingForm> action, string open = "mnuOption", string button = "btnOK")
     {
         Ui.Expect<SettingForm>(f =>
@@ -35,16 +32,6 @@ public class OptionTests
             Ui.Get<Button>(f, button).PerformClick();
         });
         if (open == null) Ui.Key("alt+o"); else Ui.Click(open);
-    }
-
-    /// <summary>Shows the list, which then loses the focus to another window (WM_ACTIVATE, as PopupTests sends it).</summary>
-    static void ShowAndLeave(MainForm form)
-    {
-        Ui.Hotkey();
-        SendMessage(form.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
-        Ui.Pump(300);
-        SendMessage(form.Handle, 0x0006, IntPtr.Zero, IntPtr.Zero);
-        Ui.WaitFor(() => !form.Visible, "the list to hide");
     }
 
     /// <summary>Shows a tab of the options dialog: 1 置換, 2 定型文グループ.</summary>
@@ -149,7 +136,8 @@ public class OptionTests
         Assert.Equal("[foo]→[bar]", menu[1].Text);
         Assert.Equal("仕事", Ui.Table(Common._c定型文グループ名).Select("ID = '1'").Single()[FixedGroupName._cGroupName]);
         // The phrases' group combo keeps its item through the new group, so the list hides again.
-        ShowAndLeave(form);
+        Ui.Hotkey();
+        Ui.LoseFocus();
         Assert.Equal(2, Ui.Get<ComboBox>(form, "cmbFixedKind").Items.Count);
 
         // Edit the rule and rename the group, then delete the rule.
@@ -176,7 +164,8 @@ public class OptionTests
         Assert.Equal("[foo]→[baz]", menu[1].Text);
         Assert.Equal("True", Ui.Table(Common._cリプレイス).Rows[0][Replace._cAfterSeiki]);
         Assert.Equal("仕事2", Ui.Table(Common._c定型文グループ名).Select("ID = '1'").Single()[FixedGroupName._cGroupName]);
-        ShowAndLeave(form);
+        Ui.Hotkey();
+        Ui.LoseFocus();
 
         // Cancel keeps the rule that the dialog deleted; OK deletes it.
         foreach (string button in new[] { "btnCancel", "btnOK" })

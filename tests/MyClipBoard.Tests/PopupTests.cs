@@ -7,9 +7,6 @@ using Xunit;
 /// <summary>Jobs 3 and 5: the list that the hotkey shows, and its search box.</summary>
 public class PopupTests
 {
-    [System.Runtime.InteropServices.DllImport("user32")]
-    static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
-
     [Fact]
     public void HotkeyShowsTheLetteredListBesideThePointer() { Child.Run<PopupTests>(nameof(Popup)); }
 
@@ -38,12 +35,7 @@ public class PopupTests
         Ui.Key("Down");
         Assert.True(Ui.Get<DataGridView>(form, "grdText").Focused);
 
-        // The list loses the focus to another window: WM_ACTIVATE as a window manager reports
-        // it (Xvfb has none), first WA_ACTIVE for the shown list, then WA_INACTIVE.
-        SendMessage(form.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
-        Ui.Pump(300);
-        SendMessage(form.Handle, 0x0006, IntPtr.Zero, IntPtr.Zero);
-        Ui.WaitFor(() => !form.Visible, "the list to hide");
+        Ui.LoseFocus();
 
         Ui.Call(form, "notifyIcon1_DoubleClick", null, EventArgs.Empty);
         Ui.WaitFor(() => form.Visible, "the list after the double click");

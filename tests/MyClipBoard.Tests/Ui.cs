@@ -164,6 +164,19 @@ public static class Ui
         WaitFor(() => Main.Visible, "the list after the hotkey");
     }
 
+    [System.Runtime.InteropServices.DllImport("user32")]
+    static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+    /// <summary>The shown list loses the focus to another window: WM_ACTIVATE as a window manager
+    /// reports it (Xvfb has none), first WA_ACTIVE, then WA_INACTIVE; the list must hide.</summary>
+    public static void LoseFocus()
+    {
+        SendMessage(Main.Handle, 0x0006, (IntPtr)1, IntPtr.Zero);
+        Pump(300);
+        SendMessage(Main.Handle, 0x0006, IntPtr.Zero, IntPtr.Zero);
+        WaitFor(() => !Main.Visible, "the list to hide");
+    }
+
     /// <summary>Shows the list with the hotkey and goes to the phrases tab with Tab.</summary>
     public static void ShowPhrases()
     {
