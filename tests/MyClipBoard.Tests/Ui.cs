@@ -188,6 +188,8 @@ public static class Ui
     /// <summary>The text on the X clipboard.</summary>
     public static string Clipboard()
     {
+        // Messages first: Mono sends a new clipboard owner to the X server only then.
+        Pump(100);
         return Shell("xclip", "-o -selection clipboard");
     }
 
