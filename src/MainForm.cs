@@ -449,9 +449,8 @@ namespace MyClipBoard
 
             _dicPossibleDisp = new Dictionary<Rectangle, Point>();
 
-            // For each screen a rectangle is stored, together with its bottom-right corner, which
-            // SetPosInfo uses to keep the popup on that screen. minX and minY only ever decrease
-            // across screens, so screens after the leftmost or topmost share its origin.
+            // For each screen its own rectangle is stored, together with its bottom-right corner,
+            // which SetPosInfo uses to keep the popup on that screen.
             foreach(var s in Screen.AllScreens)
             {
                 screenX = s.Bounds.X;
@@ -466,7 +465,7 @@ namespace MyClipBoard
                 { minY = screenY; }
 
                 posClientRect =
-                 new Rectangle(minX, minY, screenWidth, screenHeight);
+                 new Rectangle(screenX, screenY, screenWidth, screenHeight);
                 var posClientPoint =
                  new Point(
                   posClientRect.X + posClientRect.Width,

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
@@ -7,8 +8,27 @@ using Xunit;
 /// <summary>Jobs 3 and 5: the list that the hotkey shows, and its search box.</summary>
 public class PopupTests
 {
+    [DllImport("libX11")]
+    static extern IntPtr XOpenDisplay(string name);
+    [DllImport("libX11")]
+    static extern int XCloseDisplay(IntPtr display);
+
     [Fact]
-    public void HotkeyShowsTheLetteredListBesideThePointer() { Child.Run<PopupTests>(nameof(Popup)); }
+    public void HotkeyShowsTheLetteredListBesideThePointer()
+    {
+        // Two screens of the same size side by side, as the X server reports them to Mono. A
+        // client stays connected meanwhile: Xvfb resets, monitors too, when its last client leaves.
+        IntPtr display = XOpenDisplay(null);
+        Ui.Shell("xrandr", "--setmonitor RIGHT 640/169x1024/270+640+0 none");
+        Ui.Shell("xrandr", "--setmonitor LEFT 640/169x1024/270+0+0 screen");
+        try { Child.Run<PopupTests>(nameof(Popup)); }
+        finally
+        {
+            Ui.Shell("xrandr", "--delmonitor RIGHT");
+            Ui.Shell("xrandr", "--delmonitor LEFT");
+            XCloseDisplay(display);
+        }
+    }
 
     [Fact]
     public void SearchKeepsRowsHoldingTheTextLiterally() { Child.Run<PopupTests>(nameof(Search)); }
@@ -18,9 +38,10 @@ public class PopupTests
         var form = Ui.Start();
         Ui.CopyToHistory("alpha", "beta");
 
-        Ui.Shell("xdotool", "mousemove 500 500");
+        // On the right screen.
+        Ui.Shell("xdotool", "mousemove 1000 500");
         Ui.Hotkey();
-        Assert.Equal(new Point(400, 410), form.Location);
+        Assert.Equal(new Point(900, 410), form.Location);
         var tab = Ui.Get<TabControl>(form, "tabCtr");
         Assert.Equal(0, tab.SelectedIndex);
         Assert.Equal(new[] { "a", "b" }, new[] { Ui.Table(Common._cテキスト).DefaultView[0][Common._cKey], Ui.Table(Common._cテキスト).DefaultView[1][Common._cKey] });
