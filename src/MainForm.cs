@@ -380,7 +380,7 @@ namespace MyClipBoard
 
                 if(dt.TableName == "設定" && dt.Rows.Count < 1)
                 {
-                    if(!File.Exists(backUpFileFullPath) && is再起)
+                    if(!File.Exists(backUpFileFullPath) || is再起)
                     {
                         MessageBox.Show(
                          "dataファイルに不備があるため初期化します。",
@@ -396,7 +396,7 @@ namespace MyClipBoard
                      "dataファイルが存在しません",
                      MessageBoxButtons.OK,
                      MessageBoxIcon.Asterisk);
-                    File.Copy(backUpFileFullPath, currentFileFullPath);
+                    File.Copy(backUpFileFullPath, currentFileFullPath, true);
                     this.GetData(true);
                 }
 

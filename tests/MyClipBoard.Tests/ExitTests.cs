@@ -23,6 +23,12 @@ public class ExitTests
         Child.Run<ExitTests>(nameof(SaveAndExit), folder);
         File.Delete(Path.Combine(folder, "data"));
         Child.Run<ExitTests>(nameof(StartShowsSaved), folder);
+        // So is data whose 設定 table is empty; without a backup it is made anew.
+        StartTests.Query(folder, "DELETE FROM 設定");
+        Child.Run<ExitTests>(nameof(StartShowsSaved), folder);
+        StartTests.Query(folder, "DELETE FROM 設定");
+        Directory.Delete(Path.Combine(folder, "bak"), true);
+        Child.Run<ExitTests>(nameof(StartMakesDataAnew), folder);
     }
 
     [Fact]
@@ -56,6 +62,14 @@ public class ExitTests
         Assert.Equal(new string('x', 9999), history[1][Common._cValue]);
         Assert.Equal(new[] { "phrase" }, Ui.Values(Common._c定型文));
         Assert.Equal("foo", Ui.Table(Common._cリプレイス).Rows[0][Replace._cBefore]);
+    }
+
+    public static void StartMakesDataAnew()
+    {
+        Ui.Start();
+        Assert.Equal("dataファイルに不備があります", Ui.StartBox);
+        Assert.Empty(Ui.Values(Common._cテキスト));
+        Assert.Equal(1, Ui.Table(Common._c設定).Rows.Count);
     }
 
     public static void SaveAndExitDeletingHistory()

@@ -20,7 +20,7 @@ public class StartTests : IDisposable
     [DllImport("user32")]
     static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
-    static object Query(string folder, string sql)
+    internal static object Query(string folder, string sql)
     {
         using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "data")))
         using (var command = connection.CreateCommand())
