@@ -290,6 +290,8 @@ namespace MyClipBoard
             this.CreateReplaceMenu();
 
             this.SetSortData(this.MainDataSet);
+            // Under Mono the combo loses its item when the bound groups are sorted; "0" is 全部.
+            this.cmbFixedKind.SelectedValue = "0";
 
             this.SetShortCut(this.MainTextTable, this.MainFixedTable);
 

@@ -49,6 +49,7 @@ public class ExitTests
         Ui.Table(Common._cテキスト).Rows.RemoveAt(0);
         Ui.Call(Ui.Main, "MainAddNew", Ui.Table(Common._c定型文), "phrase", "0", false, "");
         Ui.Table(Common._cリプレイス).Rows.Add("1", "foo", "bar", "False", "False");
+        Ui.Table(Common._c定型文グループ名).Rows.Add("1", "仕事");
         Ui.Click("終了ToolStripMenuItem");
         Assert.Fail("the program did not end");
     }
@@ -62,6 +63,10 @@ public class ExitTests
         Assert.Equal(new string('x', 9999), history[1][Common._cValue]);
         Assert.Equal(new[] { "phrase" }, Ui.Values(Common._c定型文));
         Assert.Equal("foo", Ui.Table(Common._cリプレイス).Rows[0][Replace._cBefore]);
+        // With the second group loaded, the list hides when it loses the focus and shows again.
+        Ui.Hotkey();
+        Ui.LoseFocus();
+        Ui.Hotkey();
     }
 
     public static void StartMakesDataAnew()
