@@ -981,9 +981,9 @@ namespace MyClipBoard
             //エスケープ出来てないなら追記処理
             if(val.Contains("'"))
             { val = Regex.Replace(val, "'", "'$&"); }
-            if(val.Contains("%"))
+            else if(val.Contains("%"))
             { val = Regex.Replace(val, "'", "\\$&"); }
-            if(val.Contains("_"))
+            else if(val.Contains("_"))
             { val = Regex.Replace(val, "'", "\\$&"); }
 
             // The filter matches the search text anywhere in the value column, which gives a

@@ -65,14 +65,18 @@ public class PopupTests
     public static void Search()
     {
         var form = Ui.Start();
-        Ui.CopyToHistory("50%", "500", "beta");
+        Ui.CopyToHistory("50%", "500", "beta", "50%'s");
         Ui.Hotkey();
         Ui.Get<TextBox>(form, "txtTextSearch").Focus();
         Ui.Shell("xdotool", "type 50");
-        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 2, "two rows with 50");
-        // % is no wildcard: only the row holding "50%" stays.
+        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 3, "three rows with 50");
+        // % is no wildcard: only the rows holding "50%" stay.
         Ui.Shell("xdotool", "type %");
-        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 1, "one row with 50%");
-        Assert.Equal("50%", Ui.Values(Common._cテキスト)[0]);
+        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 2, "two rows with 50%");
+        Assert.Equal(new[] { "50%'s", "50%" }, Ui.Values(Common._cテキスト));
+        // A quote beside the %.
+        Ui.Shell("xdotool", "type \"'\"");
+        Ui.WaitFor(() => Ui.Values(Common._cテキスト).Count == 1, "one row with 50%'");
+        Assert.Equal("50%'s", Ui.Values(Common._cテキスト)[0]);
     }
 }
