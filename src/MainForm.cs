@@ -1336,11 +1336,11 @@ namespace MyClipBoard
             if(IsShowBalloon)
             { this.ntfIcon.ShowBalloonTip(1, "置換", msg, ToolTipIcon.Info); }
 
-            // An empty result clears the clipboard, and the SetText call after it then receives an
-            // empty string.
+            // An empty result clears the clipboard; any other result is put on it.
             if(string.IsNullOrEmpty(targetString))
             { Clipboard.Clear(); }
-            Clipboard.SetText(targetString);
+            else
+            { Clipboard.SetText(targetString); }
 
             this.SetShortCut(this.MainTextTable, this.MainFixedTable);
         }
@@ -1382,7 +1382,10 @@ namespace MyClipBoard
             if(IsShowBalloon)
             { this.ntfIcon.ShowBalloonTip(1, "置換", msg, ToolTipIcon.Info); }
 
-            Clipboard.SetText(result);
+            if(string.IsNullOrEmpty(result))
+            { Clipboard.Clear(); }
+            else
+            { Clipboard.SetText(result); }
             this.SetShortCut(this.MainTextTable, this.MainFixedTable);
         }
 

@@ -46,6 +46,10 @@ public class ReplaceTests
         AnswerReplace(" ", false, "-", "btnCancel");
         Ui.Click("mnuReplaceOrigin");
         Assert.Equal("a_b c", Ui.Clipboard());
+        // An empty result clears the clipboard.
+        AnswerReplace("a.b c", false, "", "btnReplace");
+        Ui.Click("mnuReplaceOrigin");
+        Assert.Equal("", Ui.Clipboard());
     }
 
     public static void Rules()
