@@ -315,9 +315,7 @@ namespace MyClipBoard
 
         private bool GetData(bool is再起)
         {
-            // The paths are resolved against the current directory, while SaveData reads the
-            // database from Application.StartupPath. The two agree only when the program is
-            // started from its own folder.
+            // The paths are resolved against the current directory, as in SqLite and SaveData.
             string currentFileFullPath = Path.Combine(Directory.GetCurrentDirectory(), Common._sqliteFileName);
             string backUpFileFullPath = Path.Combine(Directory.GetCurrentDirectory(), @"bak\" + Common._sqliteFileName);
 
@@ -1422,7 +1420,7 @@ namespace MyClipBoard
             { Directory.CreateDirectory(bakFolderPath); }
 
             string bakFullPath = Path.Combine(bakFolderPath, Common._sqliteFileName);
-            string appFullPath = Path.Combine(Application.StartupPath, Common._sqliteFileName);
+            string appFullPath = Path.Combine(Directory.GetCurrentDirectory(), Common._sqliteFileName);
 
             // The read-only flag is cleared first, because File.Copy with overwrite fails on a
             // read-only target.

@@ -10,7 +10,7 @@ using Xunit;
 
 /// <summary>
 /// Runs a scenario in a process of its own, started from a fresh copy of the build folder: the
-/// program reads `data` from the current folder and Application.StartupPath, and ends its
+/// program reads `data` from the current folder, and ends its
 /// process on exit. The scenario drives MainForm as Program.Main creates it.
 /// </summary>
 public static class Child

@@ -63,6 +63,14 @@ public class StartTests : IDisposable
         Ui.WaitWindow("画面の表示は");
         Assert.DoesNotContain("dataファイル", Ui.Windows());
         Close(run);
+
+        // Started in another folder, the program keeps data and its backup in that folder.
+        string other = Directory.CreateDirectory(Path.Combine(folder, "other")).FullName;
+        run = Child.Start(other, Path.Combine(folder, "MyClipBoard.exe"));
+        Ui.Dismiss("dataファイルが存在しません", "Return");
+        Ui.WaitWindow("[Zキー]で行えます。");
+        Assert.Equal(File.ReadAllBytes(Path.Combine(other, "data")), File.ReadAllBytes(Path.Combine(other, "bak", "data")));
+        Close(run);
     }
 
     [Fact]
