@@ -67,6 +67,9 @@ namespace MyClipBoard
             // combo and encoding list stay unbound.
             InitializeComponent();
 
+            // Kept so the duplicate check in btnEdit_Click skips the row being edited.
+            _curID = curID;
+
             // One form serves two tables: a table with a Value column is taken as phrases, any
             // other as group names.
             _dtFixed = dt;
