@@ -965,6 +965,7 @@ namespace MyClipBoard
              brushForeColor,
              e.Bounds,
              sft);
+            sft.Dispose();
         }
 
         private void txtSearch_TextChanged(object sender, EventArgs e)
