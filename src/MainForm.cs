@@ -64,24 +64,24 @@ namespace MyClipBoard
             }
         }
 
-        private DataTable MainTextTable { get { return MainDataSet.Tables["テキスト"]; } }
+        private DataTable MainTextTable { get { return MainDataSet.Tables[Common._cテキスト]; } }
 
-        private DataTable MainFixedTable { get { return MainDataSet.Tables["定型文"]; } }
+        private DataTable MainFixedTable { get { return MainDataSet.Tables[Common._c定型文]; } }
 
-        private DataTable MainSettingTable { get { return MainDataSet.Tables["設定"]; } }
+        private DataTable MainSettingTable { get { return MainDataSet.Tables[Common._c設定]; } }
 
-		private DataTable MainReplaceTable { get { return MainDataSet.Tables["リプレイス"]; } }
+		private DataTable MainReplaceTable { get { return MainDataSet.Tables[Common._cリプレイス]; } }
 
-        private DataTable MainFixedGroupName { get { return MainDataSet.Tables["定型文グループ名"]; } }
+        private DataTable MainFixedGroupName { get { return MainDataSet.Tables[Common._c定型文グループ名]; } }
 
         private DataRow CurrentSettingDataRow
         {
             get
             {
-                if(MainDataSet.Tables["設定"] == null)
+                if(MainDataSet.Tables[Common._c設定] == null)
                 { return null; }
                 else
-                    return MainDataSet.Tables["設定"].Rows[0];
+                    return MainDataSet.Tables[Common._c設定].Rows[0];
             }
         }
 
@@ -378,7 +378,7 @@ namespace MyClipBoard
                     this.GetData(true);
                 }
 
-                if(dt.TableName == "設定" && dt.Rows.Count < 1)
+                if(dt.TableName == Common._c設定 && dt.Rows.Count < 1)
                 {
                     if(!File.Exists(backUpFileFullPath) || is再起)
                     {
@@ -400,8 +400,8 @@ namespace MyClipBoard
                     this.GetData(true);
                 }
 
-                if(dt.TableName != "テキスト" &&
-                   dt.TableName != "定型文")
+                if(dt.TableName != Common._cテキスト &&
+                   dt.TableName != Common._c定型文)
                 { continue; }
 
                 foreach(DataRow dr in dt.Rows)
@@ -625,7 +625,7 @@ namespace MyClipBoard
                     this.KeyDown += new KeyEventHandler(this.MainForm_KeyDown);
                     break;
 
-                case 0x308: // WM_DRAWCLIPBOARD
+                case ClipBoardViewer.WM_DRAWCLIPBOARD:
                     try
                     {
                         // MEMO: クリップボードに何もない場合とか落ちました。
@@ -704,7 +704,7 @@ namespace MyClipBoard
 
                     break;
 
-                case 0x30D: // WM_CHANGECBCHAIN
+                case ClipBoardViewer.WM_CHANGECBCHAIN:
                     // When the viewer right after us leaves, its successor, carried in LParam,
                     // becomes our next handle. The message is then passed on so the rest of the
                     // chain can update.
@@ -1461,7 +1461,7 @@ namespace MyClipBoard
             else
                 dr[Common._cDisp] = value;
 
-            if(dt.TableName == "定型文")
+            if(dt.TableName == Common._c定型文)
             {
                 dr[Common._cReadFile] = isReadFile;
                 dr[Common._cEncoding] = encoding;
@@ -1531,7 +1531,7 @@ namespace MyClipBoard
 
             foreach(var dt in dts)
             {
-                if(dt.TableName != "テキスト" && dt.TableName != "定型文")
+                if(dt.TableName != Common._cテキスト && dt.TableName != Common._c定型文)
                 { continue; }
 
                 DataView dv = dt.DefaultView;
@@ -1597,11 +1597,11 @@ namespace MyClipBoard
 
             foreach(DataTable dt in dsTemp.Tables)
             {
-                if(dt.TableName == "設定")
+                if(dt.TableName == Common._c設定)
                 { continue; }
 
-                if(dt.TableName == "定型文グループ名" ||
-                   dt.TableName == "リプレイス")
+                if(dt.TableName == Common._c定型文グループ名 ||
+                   dt.TableName == Common._cリプレイス)
                 {
                     dt.DefaultView.Sort = 
                      string.Format("{0} {1}", 
@@ -2085,9 +2085,9 @@ namespace MyClipBoard
 
                     switch(dt.TableName)
                     {
-                        case "テキスト":
+                        case Common._cテキスト:
                             break;
-                        case "定型文":
+                        case Common._c定型文:
                             break;
                         // Tables other than the text history and the snippets are only marked
                         // Added. Their keys and IDs are left unchanged.
