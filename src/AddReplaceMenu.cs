@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace MyClipBoard
 {
     /// <summary>
-    /// 置換メニュー新規作成=
+    /// 置換メニュー新規作成.
     /// </summary>
     public partial class AddReplaceMenu : Form
     {      

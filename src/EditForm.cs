@@ -293,7 +293,7 @@ namespace MyClipBoard
             }
 
             //同じテキストがあるかチェック
-            bool check = false;
+            bool isSameText = false;
             bool isFixedTable = _dtFixed.TableName == Common._c定型文;
             // Rows marked Deleted are skipped before any field is read, since reading a deleted
             // row's values throws.
@@ -332,12 +332,12 @@ namespace MyClipBoard
 
                 if (value == newValue)
                 {
-                    check = true;
+                    isSameText = true;
                     break;
                 }
             }
             DialogResult re;
-            if (check)
+            if (isSameText)
             {
                 re = MessageBox.Show("既に同じ文字が設定されていますが、追加・編集しますか。", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 // No leaves the form open for further editing.

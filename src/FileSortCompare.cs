@@ -22,7 +22,7 @@ namespace MyClipBoard
         /// <summary>
         /// 比較のsign
         /// </summary>
-        private readonly int modefier = 1;
+        private readonly int modifier = 1;
 
         /// <summary>
         /// 昇順ソート.
@@ -41,7 +41,7 @@ namespace MyClipBoard
             if(descending)
             {
                 //降順の場合は、マイナスにしてソート
-                this.modefier = -1;
+                this.modifier = -1;
             }
         }
 
@@ -49,7 +49,7 @@ namespace MyClipBoard
         {
             // Null is treated as empty text, so nulls sort with empty names; negating the result
             // reverses the whole order.
-            int result = StrCmpLogicalW(x ?? "", y ?? "") * this.modefier;
+            int result = StrCmpLogicalW(x ?? "", y ?? "") * this.modifier;
 
             return result;
         }

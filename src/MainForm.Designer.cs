@@ -82,14 +82,14 @@ namespace MyClipBoard
             this.ntfIcon.ContextMenuStrip = this.cmsMain;
             this.ntfIcon.Text = "ClipBoardManager";
             this.ntfIcon.Visible = true;
-            this.ntfIcon.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
+            this.ntfIcon.DoubleClick += new System.EventHandler(this.ntfIcon_DoubleClick);
             // 
             // cmsMain
             // 
             this.cmsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.オプションToolStripMenuItem,
             this.終了ToolStripMenuItem});
-            this.cmsMain.Name = "contextMenuStrip1";
+            this.cmsMain.Name = "cmsMain";
             this.cmsMain.Size = new System.Drawing.Size(118, 48);
             // 
             // オプションToolStripMenuItem
@@ -123,7 +123,7 @@ namespace MyClipBoard
             this.mnuReplace,
             this.toolStripSeparator3,
             this.mnuOption});
-            this.cmsMenu.Name = "cmsTextMenu";
+            this.cmsMenu.Name = "cmsMenu";
             this.cmsMenu.Size = new System.Drawing.Size(190, 254);
             // 
             // mnuAddNew

@@ -24,7 +24,7 @@ namespace MyClipBoard
         private Dictionary<Rectangle, Point> _dicPossibleDisp = null;
         
         private List<string>           _lstEscapeChar = new List<string>();
-        private Dictionary<int, string> _hotkeyModified = null;
+        private Dictionary<int, string> _hotkeyModifiers = null;
 
         private string   _newText;
         private string[] _shortCut;
@@ -181,32 +181,32 @@ namespace MyClipBoard
                 else
                 {
                     // 設定された修飾キーをとってくる
-                    String strModified = this.CurrentSettingDataRow[Setting._cModifiers].ToString();
-                    int modifiedKeyCode = int.Parse(strModified);
+                    String strModifiers = this.CurrentSettingDataRow[Setting._cModifiers].ToString();
+                    int modifierKeyCode = int.Parse(strModifiers);
 
                     // ユーザーごとにキーの修飾値が変わるなんてナンセンスなので手動で関係づけしちゃう
-                    if(_hotkeyModified == null)
+                    if(_hotkeyModifiers == null)
                     {
-                        _hotkeyModified = new Dictionary<int, string>();
-                        _hotkeyModified.Add(1, "Alt");
-                        _hotkeyModified.Add(2, "Ctrl");
-                        _hotkeyModified.Add(4, "Shift");
-                        _hotkeyModified.Add(8, "Win");
+                        _hotkeyModifiers = new Dictionary<int, string>();
+                        _hotkeyModifiers.Add(1, "Alt");
+                        _hotkeyModifiers.Add(2, "Ctrl");
+                        _hotkeyModifiers.Add(4, "Shift");
+                        _hotkeyModifiers.Add(8, "Win");
                     }
 
                     // ビット演算で設定されている修飾値を取得する
-                    Dictionary<int, string> dicModifis = new Dictionary<int, string>();
-                    foreach(KeyValuePair<int, string> pair in _hotkeyModified)
+                    Dictionary<int, string> dicModifiers = new Dictionary<int, string>();
+                    foreach(KeyValuePair<int, string> pair in _hotkeyModifiers)
                     {
                         // The modifier setting is a bit mask, tested one flag at a time. For
                         // example, a value of 6 has the bits 2|4 set and gives
                         // "[Ctrlキー]＋[Shiftキー]＋[Xキー]".
-                        int modifiedValue = modifiedKeyCode & pair.Key;
+                        int modifierValue = modifierKeyCode & pair.Key;
 
-                        if(modifiedValue < 1)
+                        if(modifierValue < 1)
                             continue;
                         else
-                            dicModifis.Add(pair.Key, pair.Value);
+                            dicModifiers.Add(pair.Key, pair.Value);
                     }
 
                     // ここからキーを取得してくる
@@ -216,7 +216,7 @@ namespace MyClipBoard
 
                     // 欲しい文字列を作り上げる
                     string hotkeyValue = string.Empty;
-                    foreach(KeyValuePair<int, string> pair in dicModifis)
+                    foreach(KeyValuePair<int, string> pair in dicModifiers)
                     { hotkeyValue += string.Format("[{0}キー]＋", pair.Value); }
 
                     hotkeyValue += string.Format("[{0}キー]", keyValue);
@@ -298,7 +298,7 @@ namespace MyClipBoard
             this.InitPosInfo();
 
             this.InitEvents();
-            this.SetClipBoradViewer();
+            this.SetClipBoardViewer();
 
             string txt = string.Format("画面の表示は{0}で行えます。", this.HotKeyString);
             this.ntfIcon.ShowBalloonTip(500, "画面表示", txt, ToolTipIcon.Info);
@@ -579,14 +579,14 @@ namespace MyClipBoard
             this.tabCtr.Selected        += new TabControlEventHandler(this.tabCtr_Selected);
         }
 
-        private void SetClipBoradViewer()
+        private void SetClipBoardViewer()
         { this.clsClipViewer.SetClipBrdViewer(this.Handle); }
 
         private void SystemEvents_SessionEnding(object sender, SessionEndingEventArgs e)
         { this.AppExit(); }
         #endregion
 
-        #region overiride
+        #region override
         protected override void WndProc(ref Message WMessage)
         {
             switch(WMessage.Msg)
@@ -1034,7 +1034,7 @@ namespace MyClipBoard
             dt.DefaultView.RowFilter = filter;
         }
 
-        private void notifyIcon1_DoubleClick(object sender, EventArgs e)
+        private void ntfIcon_DoubleClick(object sender, EventArgs e)
         {
             if(this.grdText.CurrentCell != null)
             { this.grdText.CurrentCell = this.grdText.Rows[0].Cells[0]; }
@@ -1304,8 +1304,8 @@ namespace MyClipBoard
 
         private void mnuReplaceOrigin_Click(object sender, EventArgs e)
         {    
-            string text1 = string.Empty;
-            string text2 = string.Empty;
+            string textBefore = string.Empty;
+            string textAfter = string.Empty;
             string targetString = this.CurrentClipData[Common._cValue].ToString();
 
 
@@ -1321,8 +1321,8 @@ namespace MyClipBoard
                 this._isSubFormShow = false;
 
                 targetString = frmReplace.ResultReplace;
-                text1        = frmReplace.TextBefore;
-                text2        = frmReplace.TextAfter;
+                textBefore   = frmReplace.TextBefore;
+                textAfter    = frmReplace.TextAfter;
             }
             this.TopMost = true;
 
@@ -1331,7 +1331,7 @@ namespace MyClipBoard
             if(dlgResult == DialogResult.Cancel)
                 return;
 
-            string msg = string.Format("[{0}]→[{1}]に置換しました。", text1, text2);
+            string msg = string.Format("[{0}]→[{1}]に置換しました。", textBefore, textAfter);
             if(IsShowBalloon)
             { this.ntfIcon.ShowBalloonTip(1, "置換", msg, ToolTipIcon.Info); }
 
@@ -1366,18 +1366,18 @@ namespace MyClipBoard
             if(dr == null)
                 return;
 
-            string text1 = dr[Replace._cBefore].ToString();
-            string text2 = dr[Replace._cAfter].ToString();
-            bool isRegex1 = bool.Parse(dr[Replace._cBeforeSeiki].ToString());
-            bool isRegex2 = bool.Parse(dr[Replace._cAfterSeiki].ToString());
+            string textBefore = dr[Replace._cBefore].ToString();
+            string textAfter = dr[Replace._cAfter].ToString();
+            bool isRegexBefore = bool.Parse(dr[Replace._cBeforeSeiki].ToString());
+            bool isRegexAfter = bool.Parse(dr[Replace._cAfterSeiki].ToString());
 
             string result = string.Empty;
 
             // 文字列置換をちょちょっとしてみよう
             using(ReplaceForm frmReplace = new ReplaceForm())
-            { result = frmReplace.MainReplace(targetString, text1, text2, isRegex1, isRegex2); }
+            { result = frmReplace.MainReplace(targetString, textBefore, textAfter, isRegexBefore, isRegexAfter); }
 
-            string msg = string.Format("[{0}]→[{1}]に置換しました。", text1, text2);
+            string msg = string.Format("[{0}]→[{1}]に置換しました。", textBefore, textAfter);
             if(IsShowBalloon)
             { this.ntfIcon.ShowBalloonTip(1, "置換", msg, ToolTipIcon.Info); }
 
@@ -1819,7 +1819,7 @@ namespace MyClipBoard
             return false;
         }
 
-        private void SetTextClipBoard(DataGridView grdData, bool favoriteFlg, bool ctrFlg)
+        private void SetTextClipBoard(DataGridView grdData, bool favoriteFlg, bool ctrlFlg)
         {
             this.Visible = false;
 
@@ -1886,7 +1886,7 @@ namespace MyClipBoard
 
                 if(bool.Parse(this.CurrentSettingDataRow[Setting._cAutoPaste].ToString()))
                 { SendKeys.SendWait("^v"); }
-                else if(ctrFlg)
+                else if(ctrlFlg)
                 { SendKeys.SendWait("^v"); }
             }
             finally
@@ -2007,10 +2007,10 @@ namespace MyClipBoard
             }
 
             DialogResult frmResult;
-            using(SettingForm testFrm = new SettingForm(this.Handle, this.MainDataSet))
+            using(SettingForm frmSetting = new SettingForm(this.Handle, this.MainDataSet))
             {
                 this._isSubFormShow = true;
-                frmResult  = testFrm.ShowDialog();
+                frmResult  = frmSetting.ShowDialog();
                 this._isSubFormShow = false;
             }
 

@@ -58,7 +58,7 @@ public class PopupTests
 
         Ui.LoseFocus();
 
-        Ui.Call(form, "notifyIcon1_DoubleClick", null, EventArgs.Empty);
+        Ui.Call(form, "ntfIcon_DoubleClick", null, EventArgs.Empty);
         Ui.WaitFor(() => form.Visible, "the list after the double click");
     }
 
