@@ -47,14 +47,12 @@ namespace MyClipBoard
         public AddReplaceMenu(string id, DataTable dtReplace)
         {
             InitializeComponent();
-            bool beforeSeiki = false;
-            bool afterSeiki = false;
 
             // Requires a row with this ID, compared here as quoted text; both flag columns must
             // hold text that bool.Parse accepts.
             DataRow[] editRows = dtReplace.Select(string.Format("{0} = '{1}'", Replace._cID, id));
-            beforeSeiki = bool.Parse(editRows[0][Replace._cBeforeSeiki].ToString());
-            afterSeiki = bool.Parse(editRows[0][Replace._cAfterSeiki].ToString());
+            bool beforeSeiki = bool.Parse(editRows[0][Replace._cBeforeSeiki].ToString());
+            bool afterSeiki = bool.Parse(editRows[0][Replace._cAfterSeiki].ToString());
 
             //置換前
             this.cmbRepBefore.DisplayMember = Replace._cBefore;

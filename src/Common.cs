@@ -134,8 +134,8 @@ namespace MyClipBoard
                 // affecting others.
                 var table = new System.Data.DataTable();
                 // Typed Int32 so the value column holds numbers rather than text.
-                table.Columns.Add("value", Type.GetType("System.Int32"));
-                table.Columns.Add("disp", Type.GetType("System.String"));
+                table.Columns.Add("value", typeof(int));
+                table.Columns.Add("disp", typeof(string));
 
                 //ファイル名昇順
                 table.Rows.Add(1, "ファイル名（昇順）");

@@ -85,7 +85,7 @@ namespace MyClipBoard
                 _colValue = FixedGroupName._cGroupName;
             }
 
-            if (string.IsNullOrEmpty(curID) == true)
+            if (string.IsNullOrEmpty(curID))
             {
                 txtEdit.Text = string.Empty;
             }
@@ -174,7 +174,7 @@ namespace MyClipBoard
                     // switching Checked to true raises chkReadFile_CheckedChanged, which enables
                     // the file controls and disables txtEdit.
                     this.chkReadFile.Checked = bool.Parse(rows[0][Common._cReadFile].ToString());
-                    if (this.chkReadFile.Checked == true)
+                    if (this.chkReadFile.Checked)
                     {
                         this.txtFilePath.Text = rows[0][Common._cValue].ToString();
                     }
@@ -429,7 +429,7 @@ namespace MyClipBoard
 
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
-                openFileDialog.InitialDirectory = Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
+                openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 openFileDialog.FilterIndex = 2;
                 openFileDialog.Title = "開くファイルを選択してください。";
                 openFileDialog.RestoreDirectory = true;

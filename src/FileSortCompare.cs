@@ -7,7 +7,7 @@ namespace MyClipBoard
     /// Natural-order comparer for file names: digit runs compare by value, so "file2" sorts before
     /// "file10".
     /// </summary>
-    class FileSortCompare : System.Collections.Generic.IComparer<string>
+    class FileSortCompare : IComparer<string>
     {
         /// <summary>
         /// 指定された2つの文字列が、「自然な」順序で並び替えます。
@@ -49,9 +49,7 @@ namespace MyClipBoard
         {
             // Null is treated as empty text, so nulls sort with empty names; negating the result
             // reverses the whole order.
-            int result = StrCmpLogicalW(x ?? "", y ?? "") * this.modifier;
-
-            return result;
+            return StrCmpLogicalW(x ?? "", y ?? "") * this.modifier;
         }
     }
 }

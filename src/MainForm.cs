@@ -9,7 +9,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using MyClipBoard;
 using Microsoft.Win32;
 
 namespace MyClipBoard
@@ -247,10 +246,8 @@ namespace MyClipBoard
         {
             get
             {
-                bool isShow = bool.Parse(
+                return bool.Parse(
                  this.CurrentSettingDataRow[Setting._cIsShowBalloon].ToString());
-
-                return isShow;
             }
         }
 
@@ -445,8 +442,6 @@ namespace MyClipBoard
             int screenWidth, screenHeight;
             Rectangle posClientRect;
 
-            int minX = 0, minY = 0;
-
             _dicPossibleDisp = new Dictionary<Rectangle, Point>();
 
             // For each screen its own rectangle is stored, together with its bottom-right corner,
@@ -457,12 +452,6 @@ namespace MyClipBoard
                 screenWidth = s.Bounds.Width;
                 screenY = s.Bounds.Y;
                 screenHeight = s.Bounds.Height;
-
-                if(screenX < minX)
-                { minX = screenX; }
-
-                if(screenY < minY)
-                { minY = screenY; }
 
                 posClientRect =
                  new Rectangle(screenX, screenY, screenWidth, screenHeight);
@@ -732,13 +721,12 @@ namespace MyClipBoard
         #region event
         private DataRow GetMaxMinRow(DataTable dt, string mode)
         {
-            int value = 0;
             // The expression becomes, for example, "Min(ID)". Compute on an empty table returns
             // DBNull, and Convert.ToInt32 throws on it, so callers rely on the table holding rows.
             // After MainAddNew it always does.
             string expression = string.Format("{0}({1})", mode, Common._cID);
 
-            value = Convert.ToInt32(dt.Compute(expression, null));
+            int value = Convert.ToInt32(dt.Compute(expression, null));
 
             DataRow targetRow = null;
 
@@ -971,7 +959,7 @@ namespace MyClipBoard
         private void txtSearch_TextChanged(object sender, EventArgs e)
         {
             TextBox tgtTxt = (TextBox)sender;
-            string escapedRep = string.Join("|", this.EscapeChar.ToArray());
+            string escapedRep = string.Join("|", this.EscapeChar);
             // Every '[', '*', '_' or '%' is wrapped in brackets, for example "50%" becomes
             // "50[%]", so that in a DataView LIKE filter the character matches literally and is
             // not treated as a wildcard.
@@ -987,10 +975,7 @@ namespace MyClipBoard
 
             // The filter matches the search text anywhere in the value column, which gives a
             // substring search. An empty box yields like '%%' and shows every row.
-            string wrkStr = string.Format("{0} like '%{1}%'", Common._cValue, val);
-
-            DataView dv = this.CurrentDataTable.DefaultView;
-            dv.RowFilter = wrkStr;
+            this.CurrentDataTable.DefaultView.RowFilter = string.Format("{0} like '%{1}%'", Common._cValue, val);
         }
 
         private void txtSearch_Leave(object sender, EventArgs e)
@@ -1580,11 +1565,10 @@ namespace MyClipBoard
             {
                 ToolStripMenuItem mnuItem = new ToolStripMenuItem();
                 mnuItem.Name = dr[Replace._cID].ToString();
-                string temp = 
+                mnuItem.Text =
                  string.Format("[{0}]→[{1}]", 
                   dr[Replace._cBefore].ToString(),
                   dr[Replace._cAfter].ToString());
-                mnuItem.Text = temp;
                 mnuItem.Click += new EventHandler(this.item_Click);
                 this.mnuReplace.DropDownItems.Add(mnuItem);
             }
@@ -1618,20 +1602,18 @@ namespace MyClipBoard
             // The file-order setting is a code. 1 and 2 sort by file name ascending or descending.
             // 11, 12, 21 and 22 sort by last-write time, descending for 1x and ascending for 2x,
             // and then by name ascending or descending. Any other value returns the paths as
-            // dropped. The order string is built but never used.
+            // dropped.
             int fOrder =
              int.Parse(
               this.CurrentSettingDataRow[Setting._cFileOrderBy].ToString());
 
-            string order = string.Empty;
             DataTable dtTempForFileSort = this.TempTableForFileSort;
             List<string> lstFileName = new List<string>();
             List<string> lstLastDay = new List<string>();
             List<string> lstWrkResult = new List<string>();
 
-            foreach(string path in value)
+            foreach(string fullPath in value)
             {
-                string fullPath = path;
                 DataRow row = dtTempForFileSort.NewRow();
                 // The time is stored as its ToString text and later matched back through a string
                 // filter. Files sharing the same second's text fall into one group.
@@ -1649,41 +1631,31 @@ namespace MyClipBoard
             switch(fOrder)
             {
             case 1:
-                order       = "FileName Asc";
                 lstFileName.Sort(new FileSortCompare(false));
-                lstWrkResult.AddRange(lstFileName.ToArray());
+                lstWrkResult.AddRange(lstFileName);
                 break;
 
             case 2:
-                order       = "FileName Desc";
                 lstFileName.Sort(new FileSortCompare(true));
-                lstWrkResult.AddRange(lstFileName.ToArray());
+                lstWrkResult.AddRange(lstFileName);
                 break;
 
             case 11:
-                order       = "LastDay Desc, FileName Asc";
-
                 lstLastDay.Sort(new FileSortCompare(true));
                 lstWrkResult.AddRange(this.SortFileLastDay(dtTempForFileSort, lstLastDay, lstFileName, false));
                 break;
 
             case 12:
-                order       = "LastDay Desc, FileName Desc";
-
                 lstLastDay.Sort(new FileSortCompare(true));
                 lstWrkResult.AddRange(this.SortFileLastDay(dtTempForFileSort, lstLastDay, lstFileName, true));
                 break;
 
             case 21:
-                order       = "LastDay Asc, FileName Asc";
-
                 lstLastDay.Sort(new FileSortCompare(false));
                 lstWrkResult.AddRange(this.SortFileLastDay(dtTempForFileSort, lstLastDay, lstFileName, false));
                 break;
 
             case 22:
-                order       = "LastDay Asc, FileName Desc";
-
                 lstLastDay.Sort(new FileSortCompare(false));
                 lstWrkResult.AddRange(this.SortFileLastDay(dtTempForFileSort, lstLastDay, lstFileName, true));
                 break;
@@ -1709,9 +1681,8 @@ namespace MyClipBoard
 
             List<string> lstResult = new List<string>();
 
-            foreach(string path in lstWrkResult)
+            foreach(string fullPath in lstWrkResult)
             {
-                string fullPath = path;
                 string fileName = Path.GetFileName(fullPath);
                 // File.GetLastWriteTime does not throw for a missing path; it returns a fixed
                 // placeholder time. For that reason only the version lookup is guarded by
@@ -1721,7 +1692,7 @@ namespace MyClipBoard
                 string version  = string.Empty;
                 if(File.Exists(fullPath))
                 { 
-                    version = System.Diagnostics.FileVersionInfo.GetVersionInfo(fullPath).FileVersion;
+                    version = FileVersionInfo.GetVersionInfo(fullPath).FileVersion;
                 }
 
                 // With full path on, the prefix and suffix wrap the path, for example
@@ -1741,7 +1712,7 @@ namespace MyClipBoard
 
             dtTempForFileSort.Dispose();
 
-            return string.Join(Environment.NewLine, lstResult.ToArray());
+            return string.Join(Environment.NewLine, lstResult);
         }
 
         private string[] SortFileLastDay(
@@ -1755,9 +1726,8 @@ namespace MyClipBoard
             // direction.
             if(lstLastDay.Count == lstPath.Count)
             {
-                foreach(string day in lstLastDay)
+                foreach(string lastDay in lstLastDay)
                 {
-                    string lastDay      = day;
                     string filter      = string.Format("{0} = '{1}'", "LastDay", lastDay);
                     DataRow[] dtr   = dtSource.Select(filter);
 
@@ -1766,9 +1736,8 @@ namespace MyClipBoard
             }
             else
             {
-                foreach(string day in lstLastDay)
+                foreach(string lastDay in lstLastDay)
                 {
-                    string lastDay      = day;
                     List<string> resPath = new List<string>();
 
                     string filter      = string.Format("{0} = '{1}'", "LastDay", lastDay);
@@ -1784,7 +1753,7 @@ namespace MyClipBoard
                     { resPath.Add(row["FullPath"].ToString()); }
 
                     resPath.Sort(new FileSortCompare(pathDesc));
-                    result.AddRange(resPath.ToArray());
+                    result.AddRange(resPath);
                 }
             }
 
@@ -1852,7 +1821,6 @@ namespace MyClipBoard
                     using(var sr = new StreamReader(path, Encoding.GetEncoding(encoding)))
                     {
                         wrkStr = sr.ReadToEnd();
-                        sr.Close();
                     }
                 }
                 else
@@ -1877,21 +1845,15 @@ namespace MyClipBoard
                 { this._newText = wrkStr; }
             }
 
-            try
-            {
-                Clipboard.Clear();
-                // The form is hidden first, so that the Ctrl+V sent next goes to the window that
-                // had focus before the popup.
-                Clipboard.SetDataObject(wrkStr, false);
+            Clipboard.Clear();
+            // The form is hidden first, so that the Ctrl+V sent next goes to the window that
+            // had focus before the popup.
+            Clipboard.SetDataObject(wrkStr, false);
 
-                if(bool.Parse(this.CurrentSettingDataRow[Setting._cAutoPaste].ToString()))
-                { SendKeys.SendWait("^v"); }
-                else if(ctrlFlg)
-                { SendKeys.SendWait("^v"); }
-            }
-            finally
-            {
-            }
+            if(bool.Parse(this.CurrentSettingDataRow[Setting._cAutoPaste].ToString()))
+            { SendKeys.SendWait("^v"); }
+            else if(ctrlFlg)
+            { SendKeys.SendWait("^v"); }
         }
 
         private void SetPosInfo()
@@ -1925,8 +1887,7 @@ namespace MyClipBoard
             formPosY    = currentPos.Y < writePoint.Key.Y + 90 ? 
              writePoint.Key.Y : formPosY;
 
-            var setPoint = new Point(formPosX, formPosY);
-            this.Location = setPoint;
+            this.Location = new Point(formPosX, formPosY);
         }
 
         private void SetPosInfoForToolTip(string value)
@@ -1949,7 +1910,7 @@ namespace MyClipBoard
 
             int afterPosX = presentPoint.X + this.Width;
             // The position and the client point are computed, but nothing uses them afterwards.
-            int beforePosX = presentPoint.X - (300);
+            int beforePosX = presentPoint.X - 300;
             formPosX = (afterPosX > maxPosX) 
              ? beforePosX : afterPosX;
 
@@ -2006,11 +1967,10 @@ namespace MyClipBoard
                 dt.DefaultView.RowFilter         = string.Empty;
             }
 
-            DialogResult frmResult;
             using(SettingForm frmSetting = new SettingForm(this.Handle, this.MainDataSet))
             {
                 this._isSubFormShow = true;
-                frmResult  = frmSetting.ShowDialog();
+                frmSetting.ShowDialog();
                 this._isSubFormShow = false;
             }
 

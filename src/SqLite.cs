@@ -95,11 +95,11 @@ namespace MyClipBoard
                 columns.Add(string.Format("[{0}] TEXT", key));
                 parameters.Add("@" + key);
             }
-            this.Execute(string.Format("CREATE TABLE [設定] ({0})", string.Join(", ", columns.ToArray())));
+            this.Execute(string.Format("CREATE TABLE [設定] ({0})", string.Join(", ", columns)));
 
             using(SqliteCommand cmd = this._connection.CreateCommand())
             {
-                cmd.CommandText = string.Format("INSERT INTO [設定] VALUES ({0})", string.Join(", ", parameters.ToArray()));
+                cmd.CommandText = string.Format("INSERT INTO [設定] VALUES ({0})", string.Join(", ", parameters));
                 foreach(KeyValuePair<string, string> pair in setting)
                 { cmd.Parameters.AddWithValue("@" + pair.Key, pair.Value); }
                 cmd.ExecuteNonQuery();
