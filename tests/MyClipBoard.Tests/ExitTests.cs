@@ -4,7 +4,7 @@ using System.Linq;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Jobs 11 and 1: what exit writes to data and bak/data, and what the next start reads.</summary>
+/// <summary>What exit writes to data and bak/data, and what the next start reads.</summary>
 public class ExitTests
 {
     [Fact]

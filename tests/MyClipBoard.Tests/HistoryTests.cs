@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Job 2: what the clipboard adds to the history.</summary>
+/// <summary>What the clipboard adds to the history.</summary>
 public class HistoryTests
 {
     [Fact]

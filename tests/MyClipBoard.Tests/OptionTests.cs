@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Jobs 9 and 10: the options dialog, and the full-path toggle of the context menu.</summary>
+/// <summary>The options dialog, and the full-path toggle of the context menu.</summary>
 public class OptionTests
 {
     [Fact]

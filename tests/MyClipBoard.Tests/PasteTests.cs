@@ -4,7 +4,7 @@ using System.Text;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Jobs 4 and 7: putting an entry on the clipboard, and the file-linked phrases.</summary>
+/// <summary>Putting an entry on the clipboard, and the file-linked phrases.</summary>
 public class PasteTests
 {
     [Fact]

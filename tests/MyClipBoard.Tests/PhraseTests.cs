@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Job 6: adding, editing, deleting and filtering phrases from the context menu.</summary>
+/// <summary>Adding, editing, deleting and filtering phrases from the context menu.</summary>
 public class PhraseTests
 {
     [Fact]

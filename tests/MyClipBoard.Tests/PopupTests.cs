@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Jobs 3 and 5: the list that the hotkey shows, and its search box.</summary>
+/// <summary>The list that the hotkey shows, and its search box.</summary>
 public class PopupTests
 {
     [DllImport("libX11")]

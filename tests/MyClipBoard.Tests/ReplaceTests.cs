@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using MyClipBoard;
 using Xunit;
 
-/// <summary>Job 8: the replace dialog and the stored rules of the 置換 submenu.</summary>
+/// <summary>The replace dialog and the stored rules of the 置換 submenu.</summary>
 public class ReplaceTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using System.Threading;
 using Mono.Data.Sqlite;
 using Xunit;
 
-/// <summary>Job 1: the program started as its users start it, from its own folder.</summary>
+/// <summary>The program started as its users start it, from its own folder.</summary>
 public class StartTests : IDisposable
 {
     public void Dispose()
