@@ -73,7 +73,7 @@ namespace MyClipBoard
         /// <summary>
         /// 終了時の処理ボタン
         /// </summary>
-        public DialogResult DialogResult { get; private set; }
+        public new DialogResult DialogResult { get; private set; }
 
         /// <summary>
         /// 置換前テキストボックス.

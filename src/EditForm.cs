@@ -205,7 +205,7 @@ namespace MyClipBoard
         /// <summary>
         /// 終了時の処理ボタン
         /// </summary>
-        public DialogResult DialogResult { get; private set; }
+        public new DialogResult DialogResult { get; private set; }
 
         /// <summary>
         /// テキスト文字列.
